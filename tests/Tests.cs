@@ -22,12 +22,13 @@ public class Tests
     public void CamaraSigueYLimitaLaInclinacion()
     {
         CameraController camara = new GameObject("Camara").AddComponent<CameraController>();
-        camara.objetoASeguir = new GameObject("Carro").transform;
-        camara.objetoASeguir.position = new Vector3(3, 0, 0);
         Input.axes["Mouse Y"] = -100;
         GameObject.Frame(0.1f);
-        Assert.Equal("(3.00, 2.00, -5.00)", camara.transform.position.ToString());
         Assert.Equal(90f, camara.transform.eulerAngles.x, 0.05f);
+        camara.objetoASeguir = new GameObject("Carro").transform;
+        camara.objetoASeguir.position = new Vector3(3, 0, 0);
+        GameObject.Frame(0.1f);
+        Assert.Equal("(3.00, 2.00, -5.00) (21.80, 0.00, 0.00)", $"{camara.transform.position} {camara.transform.eulerAngles}");
     }
 
     [Fact]

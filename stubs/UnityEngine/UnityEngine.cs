@@ -43,10 +43,7 @@ public struct Quaternion
         get
         {
             Vector3 f = this * Vector3.forward, r = this * new Vector3(1, 0, 0), u = this * Vector3.up;
-            bool vertical = MathF.Abs(f.y) > 0.9999f; // bloqueo: Z pasa a Y
-            return new(Degrees(MathF.Asin(Math.Clamp(-f.y, -1f, 1f))),
-                Degrees(vertical ? MathF.Atan2(-r.z, r.x) : MathF.Atan2(f.x, f.z)),
-                Degrees(vertical ? 0 : MathF.Atan2(r.y, u.y)));
+            return new(Degrees(MathF.Asin(Math.Clamp(-f.y, -1f, 1f))), Degrees(MathF.Atan2(f.x, f.z)), Degrees(MathF.Atan2(r.y, u.y)));
         }
     }
 

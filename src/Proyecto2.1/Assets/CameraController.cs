@@ -23,7 +23,7 @@ public class CameraController : MonoBehaviour
 
             // Hacer que la cámara mire hacia el objeto a seguir
             transform.LookAt(objetoASeguir);
-
+            return; // Sin girarla con el mouse
         }
 
         // Calcular la nueva rotación de la cámara basada en la entrada del mouse
